@@ -17,6 +17,12 @@ namespace de.jalveren.dynamicgridpanel
         private DynamicGridPanel _panel;
         private int fillrestx, fillresty, sumweightx, sumweighty;
 
+        public DynamicGrid(DynamicGridPanel panel)
+        {
+            _panel = panel;
+            _minsize = new Size(0, -1);
+        }
+
         // minimal size of panel
         public Size MinSize
         {
@@ -76,6 +82,124 @@ namespace de.jalveren.dynamicgridpanel
                 else
                     return fillresty;
             }
+        }
+
+        /// <summary>
+        /// compute columns and rows from the column/row properties and the children, share out
+        /// the free space by weight, then position the controls
+        /// </summary>
+        internal void arrangeControls()
+        {
+            DynamicGridItemProperties idg;
+            int ncols = Math.Max(_panel._columnProperties.Count, 1);
+            int nrows = Math.Max(_panel._rowProperties.Count, 1);
+            Size[] sizes = new Size[_panel.Controls.Count];
+
+            for (int i = 0; i < sizes.Length; i++)
+            {
+                Control c = _panel.Controls[i];
+                idg = (DynamicGridItemProperties)_panel.GetItemProperties(c);
+                ncols = Math.Max(ncols, idg.X + 1);
+                nrows = Math.Max(nrows, idg.Y + 1);
+                // the size a child needs, taken as positionControls sizes it
+                sizes[i] = idg.SizeMode == SizeModeEnum.contents ? GetPreferredSize(c) : idg.Size;
+            }
+
+            int[] widths = new int[ncols], weightsx = new int[ncols];
+            for (int i = 0; i < ncols; i++)
+            {
+                ColumnProperty cp = i < _panel._columnProperties.Count ? (ColumnProperty)_panel._columnProperties[i] : new ColumnProperty(0, 0);
+                widths[i] = cp.MinWidth > 0 ? cp.MinWidth : _panel._minx;
+                weightsx[i] = cp.WeightX;
+            }
+            int[] heights = new int[nrows], weightsy = new int[nrows];
+            for (int i = 0; i < nrows; i++)
+            {
+                RowProperty rp = i < _panel._rowProperties.Count ? (RowProperty)_panel._rowProperties[i] : new RowProperty(0, 0);
+                heights[i] = rp.MinHeight > 0 ? rp.MinHeight : _panel._miny;
+                weightsy[i] = rp.WeightY;
+            }
+
+            // children in a single column (row) widen it first, then spanning children widen the
+            // last column (row) of their span by what the spanned columns (rows) lack
+            Point last = new Point(-1, -1);
+            for (int pass = 0; pass < 2; pass++)
+            {
+                for (int i = 0; i < sizes.Length; i++)
+                {
+                    idg = (DynamicGridItemProperties)_panel.GetItemProperties(_panel.Controls[i]);
+                    last.X = Math.Max(last.X, widen(widths, idg.X, idg.SpanX, sizes[i].Width, pass));
+                    last.Y = Math.Max(last.Y, widen(heights, idg.Y, idg.SpanY, sizes[i].Height, pass));
+                }
+            }
+            _panel._lastPoint = last;
+
+            _minsize = new Size(sum(widths), sum(heights));
+            if (_panel._sizeAsElements)
+                _panel.Size = _minsize;
+
+            xpos = share(widths, weightsx, _panel.ClientSize.Width - _minsize.Width, out sumweightx, out fillrestx);
+            ypos = share(heights, weightsy, _panel.ClientSize.Height - _minsize.Height, out sumweighty, out fillresty);
+            amaxwidth = widths;
+            amaxheight = heights;
+            _xlimit = xpos[ncols - 1] + widths[ncols - 1];
+            _ylimit = ypos[nrows - 1] + heights[nrows - 1];
+
+            positionControls();
+        }
+
+        /// <summary>
+        /// Widens the last of the lines start..start+span (cut at the last line) so that together
+        /// they hold need; pass 0 takes only unspanned children, pass 1 only spanning ones.
+        /// Returns the last line the child occupies.
+        /// </summary>
+        private static int widen(int[] lines, int start, int span, int need, int pass)
+        {
+            int end = Math.Min(start + span, lines.Length - 1);
+            if ((end > start) == (pass == 1))
+            {
+                int have = 0;
+                for (int i = start; i <= end; i++)
+                    have += lines[i];
+                if (need > have)
+                    lines[end] += need - have;
+            }
+            return end;
+        }
+
+        private static int sum(int[] values)
+        {
+            int total = 0;
+            foreach (int v in values)
+                total += v;
+            return total;
+        }
+
+        /// <summary>
+        /// Shares the free space out to the lines, by weight or, with no weights, evenly; returns
+        /// the start of each line. With weights the remainder goes to the first weighted line,
+        /// without it is kept in rest.
+        /// </summary>
+        private static int[] share(int[] lines, int[] weights, int free, out int sumweight, out int rest)
+        {
+            int[] pos = new int[lines.Length];
+            free = Math.Max(free, 0);
+            sumweight = sum(weights);
+            rest = free;
+            for (int i = 0; i < lines.Length; i++)
+            {
+                int part = sumweight > 0 ? free * weights[i] / sumweight : free / lines.Length;
+                lines[i] += part;
+                rest -= part;
+            }
+            if (sumweight > 0)
+            {
+                lines[Array.FindIndex(weights, w => w > 0)] += rest;
+                rest = 0;
+            }
+            for (int i = 1; i < lines.Length; i++)
+                pos[i] = pos[i - 1] + lines[i - 1];
+            return pos;
         }
 
         /// <summary>
