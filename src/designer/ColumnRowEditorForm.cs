@@ -585,10 +585,10 @@ namespace de.jalveren.dynamicgridpanel.designer
 
 		private void EditorForm_Load(object sender, System.EventArgs e)
 		{
-			// Nun wird die Größe des gesamten Fensters auf die
+			// Nun wird die Größe des Client-Bereichs, den das Grid füllt, auf die
 			// minimal benötigte Größe gesetzt.
 
-			this.Size = this.DynamicGridPanel1.MinSize;
+			this.ClientSize = this.DynamicGridPanel1.MinSize;
 
 			// The entries are the indices as strings. Setting SelectedIndex fills both text boxes
 			// through the selection handler. With an empty list nothing is selected, and the text
