@@ -90,19 +90,19 @@ namespace de.jalveren.dynamicgridpanel
         /// </summary>
         internal void arrangeControls()
         {
-            DynamicGridItemProperties idg;
             int ncols = Math.Max(_panel._columnProperties.Count, 1);
             int nrows = Math.Max(_panel._rowProperties.Count, 1);
-            Size[] sizes = new Size[_panel.Controls.Count];
+            DynamicGridItemProperties[] items = new DynamicGridItemProperties[_panel.Controls.Count];
+            Size[] sizes = new Size[items.Length];
 
-            for (int i = 0; i < sizes.Length; i++)
+            for (int i = 0; i < items.Length; i++)
             {
                 Control c = _panel.Controls[i];
-                idg = (DynamicGridItemProperties)_panel.GetItemProperties(c);
-                ncols = Math.Max(ncols, idg.X + 1);
-                nrows = Math.Max(nrows, idg.Y + 1);
+                items[i] = (DynamicGridItemProperties)_panel.GetItemProperties(c);
+                ncols = Math.Max(ncols, items[i].X + 1);
+                nrows = Math.Max(nrows, items[i].Y + 1);
                 // the size a child needs, taken as positionControls sizes it
-                sizes[i] = idg.SizeMode == SizeModeEnum.contents ? GetPreferredSize(c) : idg.Size;
+                sizes[i] = items[i].SizeMode == SizeModeEnum.contents ? GetPreferredSize(c) : items[i].Size;
             }
 
             int[] widths = new int[ncols], weightsx = new int[ncols];
@@ -125,11 +125,10 @@ namespace de.jalveren.dynamicgridpanel
             Point last = new Point(-1, -1);
             for (int pass = 0; pass < 2; pass++)
             {
-                for (int i = 0; i < sizes.Length; i++)
+                for (int i = 0; i < items.Length; i++)
                 {
-                    idg = (DynamicGridItemProperties)_panel.GetItemProperties(_panel.Controls[i]);
-                    last.X = Math.Max(last.X, widen(widths, idg.X, idg.SpanX, sizes[i].Width, pass));
-                    last.Y = Math.Max(last.Y, widen(heights, idg.Y, idg.SpanY, sizes[i].Height, pass));
+                    last.X = Math.Max(last.X, widen(widths, items[i].X, items[i].SpanX, sizes[i].Width, pass));
+                    last.Y = Math.Max(last.Y, widen(heights, items[i].Y, items[i].SpanY, sizes[i].Height, pass));
                 }
             }
             _panel._lastPoint = last;
