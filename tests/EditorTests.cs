@@ -131,6 +131,10 @@ namespace DynamicGridPanelTests
 
             RowProperty row = (RowProperty)Describe(new RowProperty(2, 30)).Invoke();
             Assert.Equal(new[] { 2, 30 }, new[] { row.WeightY, row.MinHeight });
+
+            // the property grid's text stays a string
+            foreach (object value in new object[] { columnRow, columnRow.columns[0], columnRow.rows[0] })
+                Assert.Equal(value.ToString(), TypeDescriptor.GetConverter(value).ConvertToString(value));
         }
 
         static InstanceDescriptor Describe(object value)

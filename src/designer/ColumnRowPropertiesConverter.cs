@@ -40,7 +40,7 @@ namespace de.jalveren.dynamicgridpanel.designer
         /// <returns></returns>
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            if (CanConvertTo(context, destinationType))
+            if (destinationType == typeof(InstanceDescriptor))
             {
                 // fetch constructor + parameters
                 ConstructorInfo ci = typeof(ColumnRowProperties).GetConstructor(new Type[] { typeof(RowProperty[]), typeof(ColumnProperty[]) });

@@ -68,6 +68,8 @@ namespace de.jalveren.dynamicgridpanel.designer
                 g.DrawLine(blackpen, panel.DynamicGrid.ColumnPos[i], 0, panel.DynamicGrid.ColumnPos[i], this.Control.Size.Height);
             for (int i = 0; i < panel.DynamicGrid.RowPos.Length; i++)
                 g.DrawLine(blackpen, 0, panel.DynamicGrid.RowPos[i], this.Control.Size.Width, panel.DynamicGrid.RowPos[i]);
+            blackpen.Dispose();
+            sbBrush.Dispose();
             g.Dispose();
         }
 
