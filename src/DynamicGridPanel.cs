@@ -24,18 +24,18 @@ namespace de.jalveren.dynamicgridpanel {
     public class DynamicGridPanel : Panel, IExtenderProvider, IDynamicGridPanelSize {
 
         internal delegate void controlResizedDelegate(Control c);
-        private controlResizedDelegate d;
+        private controlResizedDelegate controlResizedHandlers;
         /// <summary>
         /// Explicit add and remove keep the handler list private; only OnItemResized raises it,
         /// once for each child whose size changes.
         /// </summary>
         internal event controlResizedDelegate ControlResized {
             add {
-                d += value;
+                controlResizedHandlers += value;
             }
 
             remove {
-                d -= value;
+                controlResizedHandlers -= value;
             }
         }
 
@@ -110,8 +110,8 @@ namespace de.jalveren.dynamicgridpanel {
 
         private void OnItemResized(object sender, EventArgs e) {
             Control c = (Control)sender;
-            if (d != null)
-                d(c);
+            if (controlResizedHandlers != null)
+                controlResizedHandlers(c);
         }
 
         internal DynamicGrid DynamicGrid {
@@ -144,10 +144,10 @@ namespace de.jalveren.dynamicgridpanel {
                 if (this._columnProperties != null) {
                     // The element type given to ToArray must match the cast; a list holding
                     // anything but ColumnProperty throws InvalidCastException here.
-                    columns = (ColumnProperty[])this._columnProperties.ToArray(new ColumnProperty(0, 0).GetType());
+                    columns = (ColumnProperty[])this._columnProperties.ToArray(typeof(ColumnProperty));
                 }
                 if (this._rowProperties != null) {
-                    rows = (RowProperty[])this._rowProperties.ToArray(new RowProperty(0, 0).GetType());
+                    rows = (RowProperty[])this._rowProperties.ToArray(typeof(RowProperty));
                 }
                 // A new snapshot is built on every read, so changing the returned arrays does not
                 // change the grid until they are assigned back.
