@@ -40,10 +40,10 @@ namespace de.jalveren.dynamicgridpanel.designer
         /// <summary>
         /// Initialize designer, register event handlers.
         /// </summary>
-        /// <param name="MyComponent"></param>
-        public override void Initialize(IComponent MyComponent)
+        /// <param name="component"></param>
+        public override void Initialize(IComponent component)
         {
-            base.Initialize(MyComponent);
+            base.Initialize(component);
             // The panel reference is kept so the resize handler can be detached again in Dispose.
             panel = (DynamicGridPanel)this.Control;
 
@@ -60,8 +60,6 @@ namespace de.jalveren.dynamicgridpanel.designer
             Graphics g = this.Control.CreateGraphics();
             Pen blackpen = new Pen(Color.Black);
             blackpen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-            SolidBrush sbBrush;
-            sbBrush = new SolidBrush(Color.Yellow);
             // One dashed line is drawn per entry of ColumnPos and RowPos, spanning the whole
             // control height or width.
             for (int i = 0; i < panel.DynamicGrid.ColumnPos.Length; i++)
@@ -69,7 +67,6 @@ namespace de.jalveren.dynamicgridpanel.designer
             for (int i = 0; i < panel.DynamicGrid.RowPos.Length; i++)
                 g.DrawLine(blackpen, 0, panel.DynamicGrid.RowPos[i], this.Control.Size.Width, panel.DynamicGrid.RowPos[i]);
             blackpen.Dispose();
-            sbBrush.Dispose();
             g.Dispose();
         }
 
